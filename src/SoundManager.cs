@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class SoundManager : MonoBehaviour
+{
+	void Start()
+	{
+
+	}
+	void Update()
+	{
+
+	}
+}
