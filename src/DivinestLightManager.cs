@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DivinestLightManager : MonoBehaviour
+{
+    public bool playerHasTorch;
+    public bool gameHasStarted;
+}

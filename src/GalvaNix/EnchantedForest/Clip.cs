@@ -1,0 +1,7 @@
+namespace GalvaNix.EnchantedForest
+{
+	[System.Serializable]
+	public class Clip
+	{
+	}
+}
