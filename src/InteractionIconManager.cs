@@ -7,6 +7,7 @@ public class InteractionIconManager : MonoBehaviour {
     public SpriteRenderer movingCircle;
     GameObject player;
     bool playerInRange = false;
+    bool circleScaling = false;
     private Color transparentColor = new Color(255, 255, 255, 0);
     private Color opaqueColor = new Color(255, 255, 255, 1);
     float iconTransparency;
@@ -27,7 +28,7 @@ public class InteractionIconManager : MonoBehaviour {
         if (playerInRange)
         {
             movingCircle.color = opaqueColor;
-            StartCoroutine(ScaleCircleOverTime(1));
+            if (!circleScaling) StartCoroutine(ScaleCircleOverTime(1));
             // InverseLerp clamps to 0..1: alpha is 0 five units left of this object and 1 at its
             // x. For example, a player 2.5 units left gives 0.5.
             iconTransparency = Mathf.InverseLerp(transform.position.x - 5, transform.position.x, player.transform.position.x);
@@ -45,6 +46,7 @@ public class InteractionIconManager : MonoBehaviour {
         Vector3 destinationScale = new Vector3(3, 3, 3);
 
         float currentTime = 0.0f;
+        circleScaling = true;
         
         do
         {
@@ -53,6 +55,7 @@ public class InteractionIconManager : MonoBehaviour {
             currentTime += Time.deltaTime;
             yield return null;
         } while (currentTime <= time);
+        circleScaling = false;
     }
 
     /// <summary>

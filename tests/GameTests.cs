@@ -114,6 +114,8 @@ public class GameTests
 		Run(2 * Frame);
 		Assert.Equal((true, 0.5f), (iconCollider.enabled, icon.interactionSprite.color.a));
 		Assert.True(icon.movingCircle.transform.localScale.x > 0.2f && icon.movingCircle.color.a < 1);
+		Run(0.5f);
+		Assert.True(icon.movingCircle.transform.localScale.x > 1);
 		icon.gameObject.SendMessage("OnTriggerExit2D", player);
 		Assert.False(iconCollider.enabled);
 	}
