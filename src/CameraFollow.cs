@@ -11,8 +11,8 @@ public class CameraFollow : MonoBehaviour {
        
         // Aims 5 units above and 33 behind the target in its local space, so the target's rotation
         // and scale move it.
-        Vector3 tempVector = target.TransformPoint(new Vector3(0.0f, 5.0f, -33.0f));
-        transform.position = Vector3.SmoothDamp(transform.position, tempVector, ref velocity, smoothTime);
+        Vector3 targetPosition = target.TransformPoint(new Vector3(0.0f, 5.0f, -33.0f));
+        transform.position = Vector3.SmoothDamp(transform.position, targetPosition, ref velocity, smoothTime);
 
         
     }
