@@ -12,8 +12,8 @@ namespace GalvaNix.EnchantedForest
 		public static string TimeInHours(float time)
 		{
 			var dt = new System.DateTime();
-			int _24_hours = 24*60*60;
-			dt = dt.AddSeconds((int)(_24_hours*time));
+			int secondsPerDay = 24*60*60;
+			dt = dt.AddSeconds((int)(secondsPerDay*time));
 			return dt.ToShortTimeString();
 		}
 
