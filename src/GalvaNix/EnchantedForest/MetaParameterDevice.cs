@@ -38,8 +38,7 @@ namespace GalvaNix.EnchantedForest
 		{
 			for(int i=0;i<maps.Count;i++)
 			{
-				ParameterMap map = maps[i];
-				map.Send(parameter);
+				maps[i].Send(parameter);
 			}
 		}
 	}
